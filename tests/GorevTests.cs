@@ -61,27 +61,26 @@ public class GorevTests {
         Assert.Null(gorev.AsansorKapi.GetComponent<Animator>().state);
     }
 
-    [Theory]
-    [InlineData(null)]
-    [InlineData("Sandik")]
-    [InlineData("Tabanca")]
-    public void Morg(string esya)
+    [Fact]
+    public void MorgSandiksizCozulunce()
     {
         var gorev = Sahne.Kur(Gorevim.Morg);
-        if (esya == null)
-        {
-            gorev.GorevBasarili(true);
-            Assert.Equal("MorgBolmeAcil", gorev.MorgBolme.GetComponent<Animator>().state);
-            Time.Advance(2);
-            Assert.True(Gorunuyor(gorev) && gorev.Sandik.activeSelf);
-            Assert.False(gorev.Kamera.activeSelf);
-        }
-        else
-        {
-            gorev.Karakter.GetComponent<Karakter>().Items.Add(esya);
-            gorev.GorevBasarili(false);
-            Assert.False(gorev.Sandik.activeSelf);
-        }
+        gorev.GorevBasarili(true);
+        Assert.Equal("MorgBolmeAcil", gorev.MorgBolme.GetComponent<Animator>().state);
+        Time.Advance(2);
+        Assert.True(Gorunuyor(gorev) && gorev.Sandik.activeSelf);
+        Assert.False(gorev.Kamera.activeSelf);
+    }
+
+    [Theory]
+    [InlineData("Sandik")]
+    [InlineData("Tabanca")]
+    public void MorgEsyaVarkenSandikKalkar(string esya)
+    {
+        var gorev = Sahne.Kur(Gorevim.Morg);
+        gorev.Karakter.GetComponent<Karakter>().Items.Add(esya);
+        gorev.GorevBasarili(false);
+        Assert.False(gorev.Sandik.activeSelf);
     }
 
     [Fact]
