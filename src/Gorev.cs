@@ -174,15 +174,11 @@ public class Gorev : MonoBehaviour {
                 {
                     Sandik.gameObject.SetActive(false);
                 }
-                else
+                if ( pBoo == true)
                 {
-                    if ( pBoo == true)
-                    {
-                        KapatilacakObje = Kamera;
-                        Invoke("ObjeKapat", 2);
-                        Invoke("KarakterGoruntuAc", 2);
-                    }
-                    
+                    KapatilacakObje = Kamera;
+                    Invoke("ObjeKapat", 2);
+                    Invoke("KarakterGoruntuAc", 2);
                 }
                 Tamamlandi = true;
                 break;

@@ -79,8 +79,11 @@ public class GorevTests {
     {
         var gorev = Sahne.Kur(Gorevim.Morg);
         gorev.Karakter.GetComponent<Karakter>().Items.Add(esya);
-        gorev.GorevBasarili(false);
+        gorev.GorevBasarili(true);
         Assert.False(gorev.Sandik.activeSelf);
+        Time.Advance(2);
+        Assert.True(Gorunuyor(gorev));
+        Assert.False(gorev.Kamera.activeSelf);
     }
 
     [Fact]
