@@ -64,16 +64,16 @@ public class Gorev : MonoBehaviour {
         Kanvas = GameObject.Find("Canvas");
     }
 
-    public void GorevBasarili(bool pBoo)
+    public void GorevBasarili(bool canli)
     {
         // Stored because ObjeAc runs two seconds later and reads it. False means a save is being
         // restored, so no camera cut or sound plays.
-        NewGame = pBoo;
+        NewGame = canli;
         Debug.Log(Gorevim.ToString());
         switch (Gorevim)
         {
             case Gorevim.Kitaplik:
-                if ( pBoo == true)
+                if ( canli == true)
                 {
                     Kamera.gameObject.SetActive(true);
                     KarakterGoruntuKapat();
@@ -84,7 +84,7 @@ public class Gorev : MonoBehaviour {
                 // KarakterGoruntuAc or ColliderAc silently stops these delayed calls.
                 Invoke("ObjeAc", 2);
                 UstKatHastaOdaKapi.SetActive(false);
-                if (pBoo == true)
+                if (canli == true)
                 {
                     KapatilacakObje = Kamera.gameObject;
                     Invoke("KarakterGoruntuAc", 4);
@@ -96,7 +96,7 @@ public class Gorev : MonoBehaviour {
                 Tamamlandi = true;
                 break;
             case Gorevim.Saat:
-                if ( pBoo == true)
+                if ( canli == true)
                 {
                     Kamera.gameObject.SetActive(true);
                     KarakterGoruntuKapat();
@@ -104,7 +104,7 @@ public class Gorev : MonoBehaviour {
                 }
                 
                 UstKatSonOda.GetComponent<Animator>().Play("UstKatSonOdaKapiAnim");
-                if (pBoo == true)
+                if (canli == true)
                 {
                     KapatilacakObje = Kamera.gameObject;
                     Invoke("KarakterGoruntuAc", 3);
@@ -114,7 +114,7 @@ public class Gorev : MonoBehaviour {
                 Tamamlandi = true;
                 break;
             case Gorevim.Asansor:
-                if ( pBoo == true)
+                if ( canli == true)
                 {
                     Kamera.gameObject.SetActive(true);
                     KarakterGoruntuKapat();
@@ -133,7 +133,7 @@ public class Gorev : MonoBehaviour {
                 }
                 
 
-                if (pBoo == true)
+                if (canli == true)
                 {
                     KapatilacakObje = Kamera.gameObject;
                     Invoke("KarakterGoruntuAc", 3);
@@ -143,14 +143,14 @@ public class Gorev : MonoBehaviour {
                 Tamamlandi = true;
                 break;
             case Gorevim.Tuvalet:
-                if ( pBoo == true)
+                if ( canli == true)
                 {
                     Kamera.gameObject.SetActive(true);
                     KarakterGoruntuKapat();
                 }
                 
                 TuvaletKapi.GetComponent<Animator>().Play("TuvaletKapiAcil");
-                if ( pBoo == true)
+                if ( canli == true)
                 {
                     GameObject.Find("Sound").transform.FindChild("KapiAcil").GetComponent<AudioSource>().Play();
                     KapatilacakObje = Kamera.gameObject;
@@ -161,7 +161,7 @@ public class Gorev : MonoBehaviour {
                 Tamamlandi = true;
                 break;
             case Gorevim.Morg:
-                if ( pBoo == true)
+                if ( canli == true)
                 {
                     Kamera.gameObject.SetActive(true);
                     KarakterGoruntuKapat();
@@ -174,7 +174,7 @@ public class Gorev : MonoBehaviour {
                 {
                     Sandik.gameObject.SetActive(false);
                 }
-                if ( pBoo == true)
+                if ( canli == true)
                 {
                     KapatilacakObje = Kamera;
                     Invoke("ObjeKapat", 2);
@@ -188,7 +188,7 @@ public class Gorev : MonoBehaviour {
                 if (Durum == 0)
                 {
                     UstKat2nciOda.SetActive(false);
-                    if ( pBoo == true)
+                    if ( canli == true)
                     {
                         GameObject.Find("Sound").transform.FindChild("KapiAcil").GetComponent<AudioSource>().Play();
                     }
@@ -203,7 +203,7 @@ public class Gorev : MonoBehaviour {
                 else if (Durum == 1)
                 {
                     IlkKat1nciOda.SetActive(false);
-                    if ( pBoo == true)
+                    if ( canli == true)
                     {
                         GameObject.Find("Sound").transform.FindChild("KapiAcil").GetComponent<AudioSource>().Play();
                         KapatilacakObje = Kamera.gameObject;
@@ -220,7 +220,7 @@ public class Gorev : MonoBehaviour {
                 }
                 break;
             case Gorevim.Kat2Oda1:
-                if ( pBoo == true)
+                if ( canli == true)
                 {
                     Kamera.gameObject.SetActive(true);
                     KarakterGoruntuKapat();
@@ -228,7 +228,7 @@ public class Gorev : MonoBehaviour {
                 }
                 
                 Kat2Oda1Kapi.GetComponent<Animator>().Play("Kat2Oda1Acil");
-                if ( pBoo == true)
+                if ( canli == true)
                 {
                     KapatilacakObje = Kamera.gameObject;
                     Invoke("KarakterGoruntuAc", 3);
