@@ -75,18 +75,18 @@ public class Gorev : MonoBehaviour {
             case Gorevim.Kitaplik:
                 if ( canli == true)
                 {
-                    Kamera.gameObject.SetActive(true);
+                    Kamera.SetActive(true);
                     KarakterGoruntuKapat();
                 }
                 
-                AcilacakObje = KilitKitap.gameObject;
+                AcilacakObje = KilitKitap;
                 // Invoke looks methods up by their string name, so renaming ObjeAc, ObjeKapat,
                 // KarakterGoruntuAc or ColliderAc silently stops these delayed calls.
                 Invoke("ObjeAc", 2);
                 UstKatHastaOdaKapi.SetActive(false);
                 if (canli == true)
                 {
-                    KapatilacakObje = Kamera.gameObject;
+                    KapatilacakObje = Kamera;
                     Invoke("KarakterGoruntuAc", 4);
                     // Uses the same delay as KarakterGoruntuAc so the cutscene camera goes off
                     // just as the player and interface come back.
@@ -98,7 +98,7 @@ public class Gorev : MonoBehaviour {
             case Gorevim.Saat:
                 if ( canli == true)
                 {
-                    Kamera.gameObject.SetActive(true);
+                    Kamera.SetActive(true);
                     KarakterGoruntuKapat();
                     GameObject.Find("Sound").transform.FindChild("KapiAcil").GetComponent<AudioSource>().Play();
                 }
@@ -106,7 +106,7 @@ public class Gorev : MonoBehaviour {
                 UstKatSonOda.GetComponent<Animator>().Play("UstKatSonOdaKapiAnim");
                 if (canli == true)
                 {
-                    KapatilacakObje = Kamera.gameObject;
+                    KapatilacakObje = Kamera;
                     Invoke("KarakterGoruntuAc", 3);
                     Invoke("ObjeKapat", 3);  
                 }
@@ -116,7 +116,7 @@ public class Gorev : MonoBehaviour {
             case Gorevim.Asansor:
                 if ( canli == true)
                 {
-                    Kamera.gameObject.SetActive(true);
+                    Kamera.SetActive(true);
                     KarakterGoruntuKapat();
                     // Turning the door off and on again restarts its components before the opening
                     // animation is played.
@@ -135,7 +135,7 @@ public class Gorev : MonoBehaviour {
 
                 if (canli == true)
                 {
-                    KapatilacakObje = Kamera.gameObject;
+                    KapatilacakObje = Kamera;
                     Invoke("KarakterGoruntuAc", 3);
                     Invoke("ObjeKapat", 3);
                 }
@@ -145,7 +145,7 @@ public class Gorev : MonoBehaviour {
             case Gorevim.Tuvalet:
                 if ( canli == true)
                 {
-                    Kamera.gameObject.SetActive(true);
+                    Kamera.SetActive(true);
                     KarakterGoruntuKapat();
                 }
                 
@@ -153,7 +153,7 @@ public class Gorev : MonoBehaviour {
                 if ( canli == true)
                 {
                     GameObject.Find("Sound").transform.FindChild("KapiAcil").GetComponent<AudioSource>().Play();
-                    KapatilacakObje = Kamera.gameObject;
+                    KapatilacakObje = Kamera;
                     Invoke("KarakterGoruntuAc", 3);
                     Invoke("ObjeKapat", 3);
                 }
@@ -163,7 +163,7 @@ public class Gorev : MonoBehaviour {
             case Gorevim.Morg:
                 if ( canli == true)
                 {
-                    Kamera.gameObject.SetActive(true);
+                    Kamera.SetActive(true);
                     KarakterGoruntuKapat();
                 }
                 
@@ -172,7 +172,7 @@ public class Gorev : MonoBehaviour {
                 // be collected twice.
                 if ( Karakter.GetComponent<Karakter>().Items.Contains("Sandik") == true || Karakter.GetComponent<Karakter>().Items.Contains("Tabanca") == true)
                 {
-                    Sandik.gameObject.SetActive(false);
+                    Sandik.SetActive(false);
                 }
                 if ( canli == true)
                 {
@@ -198,7 +198,7 @@ public class Gorev : MonoBehaviour {
                     // stage one cannot at once trigger stage two.
                     GetComponent<BoxCollider>().enabled = false;
                     Invoke("ColliderAc", 10);
-                    FlashBackZombie.gameObject.SetActive(false);
+                    FlashBackZombie.SetActive(false);
                 }
                 else if (Durum == 1)
                 {
@@ -206,7 +206,7 @@ public class Gorev : MonoBehaviour {
                     if ( canli == true)
                     {
                         GameObject.Find("Sound").transform.FindChild("KapiAcil").GetComponent<AudioSource>().Play();
-                        KapatilacakObje = Kamera.gameObject;
+                        KapatilacakObje = Kamera;
                     }
                     
                     transform.FindChild("PCCanvas").gameObject.SetActive(false);
@@ -222,7 +222,7 @@ public class Gorev : MonoBehaviour {
             case Gorevim.Kat2Oda1:
                 if ( canli == true)
                 {
-                    Kamera.gameObject.SetActive(true);
+                    Kamera.SetActive(true);
                     KarakterGoruntuKapat();
                     GameObject.Find("Sound").transform.FindChild("KapiAcil").GetComponent<AudioSource>().Play();
                 }
@@ -230,7 +230,7 @@ public class Gorev : MonoBehaviour {
                 Kat2Oda1Kapi.GetComponent<Animator>().Play("Kat2Oda1Acil");
                 if ( canli == true)
                 {
-                    KapatilacakObje = Kamera.gameObject;
+                    KapatilacakObje = Kamera;
                     Invoke("KarakterGoruntuAc", 3);
                 }
                 
@@ -264,7 +264,7 @@ public class Gorev : MonoBehaviour {
     {
         if (AcilacakObje != null)
         {   
-            AcilacakObje.gameObject.SetActive(true);
+            AcilacakObje.SetActive(true);
 
         }
         // Cleared so that a repeated ObjeAc call does not reactivate the same object.
@@ -286,10 +286,10 @@ public class Gorev : MonoBehaviour {
     {
         if (KapatilacakObje != null)
         {
-            KapatilacakObje.gameObject.SetActive(false);
+            KapatilacakObje.SetActive(false);
             if (KapatilacakObje.name == "SandikGorev")
             {
-                KapatilacakObje = Kamera.gameObject;
+                KapatilacakObje = Kamera;
                 Invoke("ObjeKapat", 1);
             }
             KapatilacakObje = null;
